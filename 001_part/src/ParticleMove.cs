@@ -3,6 +3,8 @@ using UnityEngine;
 
 [Serializable]
 public partial class ParticleMove : MonoBehaviour {
+    public float speed;
+
     public ParticleMove() {
         speed = 0.1f;
     }

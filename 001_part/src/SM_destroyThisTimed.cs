@@ -3,6 +3,8 @@ using UnityEngine;
 
 [Serializable]
 public partial class SM_destroyThisTimed : MonoBehaviour {
+    public float destroyTime;
+
     public SM_destroyThisTimed() {
         destroyTime = 5;
     }

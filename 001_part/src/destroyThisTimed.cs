@@ -3,6 +3,8 @@ using UnityEngine;
 
 [Serializable]
 public partial class destroyThisTimed : MonoBehaviour {
+    public float destroyTime;
+
     public destroyThisTimed() {
         destroyTime = 5;
     }

@@ -81,7 +81,11 @@ public class UpgradeHandler : MonoBehaviour
         }
 
         // Each boatNValue key holds how many reward videos are still needed for that jet ski.
-        // PlayerPrefs.GetInt returns 0 for a missing key.
+        // A key never written starts from its BoatNValue field.
+        if (!PlayerPrefs.HasKey(GameEnums.boat3Value)) PlayerPrefs.SetInt(GameEnums.boat3Value, Boat3Value);
+        if (!PlayerPrefs.HasKey(GameEnums.boat5Value)) PlayerPrefs.SetInt(GameEnums.boat5Value, Boat5Value);
+        if (!PlayerPrefs.HasKey(GameEnums.boat7Value)) PlayerPrefs.SetInt(GameEnums.boat7Value, Boat7Value);
+        if (!PlayerPrefs.HasKey(GameEnums.boat10Value)) PlayerPrefs.SetInt(GameEnums.boat10Value, Boat10Value);
         showingWatchVideoCountFor3Boat.text = "" + PlayerPrefs.GetInt(GameEnums.boat3Value) ;
         Debug.Log("No of Videos Remaining to watch out of 3:" + showingWatchVideoCountFor3Boat.text);
 
@@ -97,7 +101,7 @@ public class UpgradeHandler : MonoBehaviour
         
 
         Debug.LogError("bramevo ____________________" + PlayerPrefs.GetInt(GameEnums.boat3Value));
-        // A stored count of 0 means unlocked, so a key never written also takes this path. The
+        // A stored count of 0 means unlocked; a key never written was seeded above. The
         // boat3 counter maps to button slot 1, boat5 to slot 2, boat7 to slot 3, boat10 to slot 4.
         if ((PlayerPrefs.GetInt(GameEnums.boat3Value))== 0)
         {
