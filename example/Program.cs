@@ -73,7 +73,8 @@ public static class Program
 	// The scene's component of that type, as a button would reach it.
 	static Component Find(string type)
 	{
-		return (Component)UnityEngine.Object.FindObjectOfType(typeof(GameManager).Assembly.GetType(type, true));
+		Assembly game = typeof(GameManager).Assembly;
+		return (Component)UnityEngine.Object.FindObjectOfType(game.GetType(type) ?? game.GetType("UnityEngine." + type, true));
 	}
 
 	static void Show(string filter)
@@ -89,6 +90,12 @@ public static class Program
 			if (Vector3.Distance(tr.localScale, Vector3.one) > 0f) line += " scale " + tr.localScale;
 			Rigidbody body = go.GetComponent<Rigidbody>();
 			if (body != null) line += " spin " + body.angularVelocity;
+			Renderer renderer = go.GetComponent<Renderer>();
+			if (renderer != null)
+			{
+				Vector2 uv = renderer.materials[0].GetTextureOffset("_MainTex");
+				line += string.Format(CultureInfo.InvariantCulture, " uv ({0:0.0#####}, {1:0.0#####}) renderer {2}", uv.x, uv.y, renderer.enabled ? "on" : "off");
+			}
 			Text text = go.GetComponent<Text>();
 			if (text != null) line += " \"" + text.text + "\"";
 			Console.WriteLine(line);
