@@ -37,8 +37,8 @@ public static class Scenes
 		return Make(name, parent, x, y).AddComponent<T>();
 	}
 
-	// Every Text, Image or Button field still empty gets an object of that name, under the parent
-	// that place picks.
+	// Every component field still empty (the texts, images and buttons) gets an object of that
+	// name, under the parent that place picks.
 	static void Fill(Component owner, System.Func<string, Transform> place)
 	{
 		MethodInfo add = typeof(GameObject).GetMethod("AddComponent");

@@ -135,7 +135,7 @@ namespace UnityEngine
 
 		public Transform root { get { return parent == null ? this : parent.root; } }
 
-		internal IEnumerable<Transform> Hierarchy() { return new[] { this }.Concat(children.ToList().SelectMany(c => c.Hierarchy())); }
+		internal IEnumerable<Transform> Hierarchy() { return new[] { this }.Concat(children.SelectMany(c => c.Hierarchy())); }
 
 		public Vector3 position
 		{
@@ -151,7 +151,6 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		// Both along and about the object's own axes.
 		public void Translate(Vector3 translation) { position += rotation * translation; }

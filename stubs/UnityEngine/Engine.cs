@@ -35,7 +35,7 @@ namespace UnityEngine
 		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> nextKeys = new HashSet<KeyCode>();
 		static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		internal static string pendingLevel;
 		static int frameCount;
 
@@ -120,15 +120,9 @@ namespace UnityEngine
 		// An exception is logged and the frame goes on, as in Unity.
 		static void Call(MonoBehaviour b, string name)
 		{
-			Type type = b.GetType();
-			string key = type.FullName + "." + name;
 			MethodInfo m;
-			if (!methods.TryGetValue(key, out m))
-			{
-				for (Type t = type; m == null && t != typeof(MonoBehaviour); t = t.BaseType)
-					m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-				methods[key] = m;
-			}
+			if (!methods.TryGetValue((b.GetType(), name), out m))
+				methods[(b.GetType(), name)] = m = b.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 			try { m?.Invoke(b, null); }
 			catch (TargetInvocationException e) { Debug.LogError(e.InnerException); }
 		}
