@@ -221,7 +221,7 @@ public class PlayTests
 	[InlineData(true, 5)]
 	[InlineData(true, -5)]
 	[InlineData(false, 5)]
-	public void FlipsSpinOnlyInStuntMode(bool stunt, int x)
+	public void FlipsSpinOnlyInStuntModeUntilTheJetSkiComesRound(bool stunt, int x)
 	{
 		Boot("City");
 		Game.isStuntMode = stunt;
@@ -229,6 +229,9 @@ public class PlayTests
 		else Game.BackFlipBtnClicked(x);
 		float spin = Game.jetSkiCar.GetComponent<Rigidbody>().angularVelocity.x;
 		Assert.Equal(stunt ? System.Math.Sign(x) : 0, System.Math.Sign(spin));
+		Engine.Run(0.2f);
+		Assert.Equal(stunt, Game.isStuntMode);
+		Game.jetSkiCar.transform.localEulerAngles = new Vector3(355f, 0f, 0f);
 		Engine.Run(0.2f);
 		Assert.False(Game.isStuntMode);
 	}

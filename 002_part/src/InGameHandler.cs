@@ -720,7 +720,7 @@ public class InGameHandler : MonoBehaviour
 			jetSkiCar.GetComponent<Rigidbody> ().angularVelocity = new Vector3 (x * Time.deltaTime * 100f, 0, 0);
 			yield return new WaitForSeconds(0.1f);
 			
-			if(jetSkiCar.transform.localEulerAngles.x > 350 || jetSkiCar.transform.localEulerAngles.x <= 360){
+			if(jetSkiCar.transform.localEulerAngles.x > 350 && jetSkiCar.transform.localEulerAngles.x <= 360){
 				
 				isStuntMode=false;
 				break;
